@@ -376,6 +376,7 @@ namespace pdmCHS2PinYin
                 // example "管理员" becomes "guanliyuan". This holds when fullCount is at least 3.
                 sb.Append("insert into sys_user(name,pwd,shortname) values('").Append(namesArray[i]).Append("','PASSWORD_HASH_PLACEHOLDER','").Append(getPinYin(namesArray[i].Replace(" ","")).ToLower()).AppendLine("');");                
             }
+            File.WriteAllText(txtOutPath.Text + "\\sys_user.sql", sb.ToString());
             MessageBox.Show("ok");
         }
         /// <summary>
@@ -403,6 +404,7 @@ namespace pdmCHS2PinYin
                     sb.AppendLine();
                 }
             }
+            File.WriteAllText(txtOutPath.Text + "\\sys_role_user.sql", sb.ToString());
             MessageBox.Show("ok");
         }
     }

@@ -156,6 +156,27 @@ namespace pdmCHS2PinYin.Tests
         }
 
         [Fact]
+        public void MakeUsersWritesAnInsertPerName()
+        {
+            Click("btnMkUser_Click");
+
+            String[] lines = File.ReadAllLines(Path.Combine(outPath, "sys_user.sql"));
+            Assert.Equal(39, lines.Length);
+            Assert.Equal("insert into sys_user(name,pwd,shortname) values('管理员','PASSWORD_HASH_PLACEHOLDER','guanliyuan');", lines[0]);
+        }
+
+        [Fact]
+        public void RoleUsersWritesAnInsertPerPair()
+        {
+            Click("button2_Click");
+
+            String[] lines = File.ReadAllLines(Path.Combine(outPath, "sys_role_user.sql"));
+            Assert.Equal(36, lines.Length);
+            Assert.Equal("insert into sys_role_user(roleid,userid) values(5,27);", lines[0]);
+            Assert.Equal("insert into sys_role_user(roleid,userid) values(26,31);", lines[35]);
+        }
+
+        [Fact]
         public void PinYinSpellsOutFullCountSyllablesThenInitials()
         {
             Assert.Equal("QiYeJiBXX", PinYin("企业基本信息"));
