@@ -359,6 +359,29 @@ namespace pdmCHS2PinYin
             nsmgr.AddNamespace("c", "collection");
             nsmgr.AddNamespace("o", "object");
             XmlElement tableNode=   xmlDoc.SelectSingleNode("//c:Tables/o:Table/a:Code[text()='QiYeJiBXX']", nsmgr).ParentNode as XmlElement;
+            XmlNode columnsNode = tableNode.SelectSingleNode("./c:Columns", nsmgr);
+            Int32 id = 1;
+            foreach (String name in new String[] { "添加日期", "更新日期" })
+            {
+                if (null != columnsNode.SelectSingleNode("./o:Column[a:Name='" + name + "']", nsmgr)) continue;
+                // The new column takes the first Id of the form o1, o2, ... that no element has.
+                while (null != xmlDoc.SelectSingleNode("//*[@Id='o" + id + "']")) id++;
+                XmlElement columnNode = xmlDoc.CreateElement("o:Column", "object");
+                columnNode.SetAttribute("Id", "o" + id);
+                String[] attributes = { "ObjectID", "Name", "Code", "DataType" };
+                String[] values = { Guid.NewGuid().ToString().ToUpper(), name, getPinYin(name), "datetime" };
+                for (int i = 0; i < attributes.Length; i++)
+                {
+                    XmlElement attributeNode = xmlDoc.CreateElement("a:" + attributes[i], "attribute");
+                    attributeNode.InnerText = values[i];
+                    columnNode.AppendChild(attributeNode);
+                }
+                columnsNode.AppendChild(columnNode);
+            }
+            XmlWriter output = XmlWriter.Create(txtOutPath.Text +"\\3.xml", setting);
+            xmlDoc.Save(output);
+            output.Close();
+            MessageBox.Show("ok");
         }
 
         private void btnMkUser_Click(object sender, EventArgs e)

@@ -156,6 +156,23 @@ namespace pdmCHS2PinYin.Tests
         }
 
         [Fact]
+        public void AddDateAddsTheMissingDateColumnsOnce()
+        {
+            Click("btnAddDate_Click");
+            Set("txtFilePath", Path.Combine(outPath, "3.xml"));
+            Click("btnAddDate_Click");
+
+            XmlDocument doc;
+            var nsmgr = Load("3.xml", out doc);
+            Assert.Single(doc.SelectNodes("//o:Table[a:Code='QiYeJiBXX']//o:Column[a:Name='添加日期']", nsmgr).Cast<XmlNode>());
+            XmlNode column = Assert.Single(doc.SelectNodes("//o:Table[a:Code='QiYeJiBXX']//o:Column[a:Name='更新日期']", nsmgr).Cast<XmlNode>());
+            Assert.Equal("UpdateDate", column.SelectSingleNode("a:Code", nsmgr).InnerText);
+            Assert.Equal("datetime", column.SelectSingleNode("a:DataType", nsmgr).InnerText);
+            String id = column.Attributes["Id"].Value;
+            Assert.Single(doc.SelectNodes("//*[@Id='" + id + "']").Cast<XmlNode>());
+        }
+
+        [Fact]
         public void MakeUsersWritesAnInsertPerName()
         {
             Click("btnMkUser_Click");
