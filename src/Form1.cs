@@ -104,56 +104,62 @@ namespace pdmCHS2PinYin
         private void btnRun_Click(object sender, EventArgs e)
         {
             btnRun.Enabled = false;
-            XmlDocument xmlDoc = new XmlDocument();
-            // A null resolver stops the document from loading external DTDs or entities.
-            xmlDoc.XmlResolver = null;
-            xmlDoc.Load(txtFilePath.Text);
-            XmlWriterSettings setting = new XmlWriterSettings() ;
-            setting.Indent = false;
-            setting.Encoding = Encoding.UTF8;
-
-            XmlNamespaceManager nsmgr = new XmlNamespaceManager(xmlDoc.NameTable);
-            //添加命名空间
-            nsmgr.AddNamespace("a", "attribute");
-            nsmgr.AddNamespace("c", "collection");
-            nsmgr.AddNamespace("o", "object");
-            XmlNodeList list = xmlDoc.SelectSingleNode("//c:Tables", nsmgr).SelectNodes(".//o:Table", nsmgr);
-             
-            foreach (XmlElement tableNode in list)
+            try
             {
-                string Name = tableNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
-                if (Name.Equals("调查表")) continue;
-                String tableCode = tableNode.SelectSingleNode("./a:Code",nsmgr).InnerText ;
-                // Tables whose code starts with "sys_" keep their code and columns. The same test
-                // is used when the table config is written.
-                if (tableCode.StartsWith("sys_", StringComparison.OrdinalIgnoreCase))
-                {
-                    continue;
-                }
-                if (chkBM.Checked)
-                {
-                    // The prefix is put before the pinyin. The config export later strips exactly
-                    // txtTBNamePrefix.Text.Length characters, so both steps must use the same
-                    // prefix.
-                    tableNode.SelectSingleNode("./a:Code", nsmgr).InnerText = txtTBNamePrefix.Text + getPinYin(Name);
-                }
-                XmlNodeList columnList = tableNode.SelectSingleNode(".//c:Columns", nsmgr).SelectNodes(".//o:Column", nsmgr);
-                foreach (XmlElement columnNode in columnList)
-                {
+                XmlDocument xmlDoc = new XmlDocument();
+                // A null resolver stops the document from loading external DTDs or entities.
+                xmlDoc.XmlResolver = null;
+                xmlDoc.Load(txtFilePath.Text);
+                XmlWriterSettings setting = new XmlWriterSettings() ;
+                setting.Indent = false;
+                setting.Encoding = Encoding.UTF8;
 
-                    String ChineseName = columnNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
-                    // A name ending in "id" in any case, other than "id" itself, gets "Id"
-                    // appended. The conversion stops at the first non-Chinese character, so those
-                    // letters are never part of the pinyin.
-                    columnNode.SelectSingleNode("./a:Code", nsmgr).InnerText = getPinYin(ChineseName) + (!"id".Equals(ChineseName, StringComparison.OrdinalIgnoreCase) && ChineseName.EndsWith("id", StringComparison.OrdinalIgnoreCase) ? "Id" : "");
+                XmlNamespaceManager nsmgr = new XmlNamespaceManager(xmlDoc.NameTable);
+                //添加命名空间
+                nsmgr.AddNamespace("a", "attribute");
+                nsmgr.AddNamespace("c", "collection");
+                nsmgr.AddNamespace("o", "object");
+                XmlNodeList list = xmlDoc.SelectSingleNode("//c:Tables", nsmgr).SelectNodes(".//o:Table", nsmgr);
+             
+                foreach (XmlElement tableNode in list)
+                {
+                    string Name = tableNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
+                    if (Name.Equals("调查表")) continue;
+                    String tableCode = tableNode.SelectSingleNode("./a:Code",nsmgr).InnerText ;
+                    // Tables whose code starts with "sys_" keep their code and columns. The same test
+                    // is used when the table config is written.
+                    if (tableCode.StartsWith("sys_", StringComparison.OrdinalIgnoreCase))
+                    {
+                        continue;
+                    }
+                    if (chkBM.Checked)
+                    {
+                        // The prefix is put before the pinyin. The config export later strips exactly
+                        // txtTBNamePrefix.Text.Length characters, so both steps must use the same
+                        // prefix.
+                        tableNode.SelectSingleNode("./a:Code", nsmgr).InnerText = txtTBNamePrefix.Text + getPinYin(Name);
+                    }
+                    XmlNodeList columnList = tableNode.SelectSingleNode(".//c:Columns", nsmgr).SelectNodes(".//o:Column", nsmgr);
+                    foreach (XmlElement columnNode in columnList)
+                    {
+
+                        String ChineseName = columnNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
+                        // A name ending in "id" in any case, other than "id" itself, gets "Id"
+                        // appended. The conversion stops at the first non-Chinese character, so those
+                        // letters are never part of the pinyin.
+                        columnNode.SelectSingleNode("./a:Code", nsmgr).InnerText = getPinYin(ChineseName) + (!"id".Equals(ChineseName, StringComparison.OrdinalIgnoreCase) && ChineseName.EndsWith("id", StringComparison.OrdinalIgnoreCase) ? "Id" : "");
+                    }
                 }
+                // Output goes to a fixed file name in the output folder, so the source model is never
+                // overwritten.
+                XmlWriter output = XmlWriter.Create(txtOutPath.Text +"\\1.xml", setting);
+                xmlDoc.Save(output);
+                output.Close();
             }
-            // Output goes to a fixed file name in the output folder, so the source model is never
-            // overwritten.
-            XmlWriter output = XmlWriter.Create(txtOutPath.Text +"\\1.xml", setting);
-            xmlDoc.Save(output);
-            output.Close();
-            btnRun.Enabled = true;
+            finally
+            {
+                btnRun.Enabled = true;
+            }
             MessageBox.Show("ok");
 
         }
@@ -174,41 +180,46 @@ namespace pdmCHS2PinYin
         private void btnMakeProperties_Click(object sender, EventArgs e)
         {
             btnRun.Enabled = false;
-            XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.XmlResolver = null;
-            xmlDoc.Load(txtFilePath.Text);
-            XmlWriterSettings setting = new XmlWriterSettings();
-            setting.Indent = false;
-            setting.Encoding = Encoding.UTF8;
-
-            XmlNamespaceManager nsmgr = new XmlNamespaceManager(xmlDoc.NameTable);
-            //添加命名空间
-            nsmgr.AddNamespace("a", "attribute");
-            nsmgr.AddNamespace("c", "collection");
-            nsmgr.AddNamespace("o", "object");
-            XmlNodeList list = xmlDoc.SelectSingleNode("//c:Tables", nsmgr).SelectNodes(".//o:Table", nsmgr);
-
-            using (StreamWriter sr= new StreamWriter(txtOutPath.Text +"\\tablecomment.properties"))
+            try
             {
-                foreach (XmlElement tableNode in list)
-                {
-                    String tableName = tableNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
-                    // Codes are lower-cased, so keys are "table=..." and "table.column=..." in
-                    // lower case. Two codes that differ only by case would give the same key.
-                    String tableCode = tableNode.SelectSingleNode("./a:Code", nsmgr).InnerText.ToLower();
-                    sr.WriteLine( tableCode + "=" +getPropertiesEnc(tableName));
-                    XmlNodeList columnList = tableNode.SelectSingleNode(".//c:Columns", nsmgr).SelectNodes(".//o:Column", nsmgr);
-                    foreach (XmlElement columnNode in columnList)
-                    {
-                        String columnName = columnNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
-                        String columnCode = columnNode.SelectSingleNode("./a:Code", nsmgr).InnerText.ToLower();
-                        sr.WriteLine(tableCode + "." + columnCode + "=" + getPropertiesEnc(columnName));
-                    }
-                }
-                sr.Close();
-            }
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.XmlResolver = null;
+                xmlDoc.Load(txtFilePath.Text);
+                XmlWriterSettings setting = new XmlWriterSettings();
+                setting.Indent = false;
+                setting.Encoding = Encoding.UTF8;
 
-            btnRun.Enabled = true;
+                XmlNamespaceManager nsmgr = new XmlNamespaceManager(xmlDoc.NameTable);
+                //添加命名空间
+                nsmgr.AddNamespace("a", "attribute");
+                nsmgr.AddNamespace("c", "collection");
+                nsmgr.AddNamespace("o", "object");
+                XmlNodeList list = xmlDoc.SelectSingleNode("//c:Tables", nsmgr).SelectNodes(".//o:Table", nsmgr);
+
+                using (StreamWriter sr= new StreamWriter(txtOutPath.Text +"\\tablecomment.properties"))
+                {
+                    foreach (XmlElement tableNode in list)
+                    {
+                        String tableName = tableNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
+                        // Codes are lower-cased, so keys are "table=..." and "table.column=..." in
+                        // lower case. Two codes that differ only by case would give the same key.
+                        String tableCode = tableNode.SelectSingleNode("./a:Code", nsmgr).InnerText.ToLower();
+                        sr.WriteLine( tableCode + "=" +getPropertiesEnc(tableName));
+                        XmlNodeList columnList = tableNode.SelectSingleNode(".//c:Columns", nsmgr).SelectNodes(".//o:Column", nsmgr);
+                        foreach (XmlElement columnNode in columnList)
+                        {
+                            String columnName = columnNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
+                            String columnCode = columnNode.SelectSingleNode("./a:Code", nsmgr).InnerText.ToLower();
+                            sr.WriteLine(tableCode + "." + columnCode + "=" + getPropertiesEnc(columnName));
+                        }
+                    }
+                    sr.Close();
+                }
+            }
+            finally
+            {
+                btnRun.Enabled = true;
+            }
             MessageBox.Show("ok");
         }
 
