@@ -61,11 +61,11 @@ namespace pdmCHS2PinYin
                 // These fixed readings override Pinyins[0] for the listed characters. The library
                 // puts the readings of a character in its own order, and the first one is not
                 // always the reading wanted here.
-                if (s == 37325) pinyin = "ZHONG1";
-                else if (s == 25299) pinyin = "TUO1";
-                else if (s == 21306) pinyin = "QU1";
-                else if (s == 24191) pinyin = "GUANG1"; else if (s == 22320) pinyin = "DI1"; else if (s == 31995) pinyin = "XI1"; else if (s == 26399) pinyin = "QI1"; else if (s == 20854) pinyin = "QI1"; else if (s == 25286) pinyin = "CHAI1"; else if (s == 21512) pinyin = "HE1";
-                else if (s == 21333) pinyin = "DAN1"; else if (s == 32508) pinyin = "ZONG1"; else if (s == 21378) pinyin = "CHANG1"; else if (s == 25307) pinyin = "ZHAO1"; else if (s == 23478) pinyin = "JIA1"; else if (s == 32418) pinyin = "HONG1"; else if (s == 26657) pinyin = "XIAO1"; else if (s == 31181) pinyin = "ZHONG1"; else if (s == 27542) pinyin = "ZHI1"; else if (s == 25552) pinyin = "TI1"; else
+                if (s == '重') pinyin = "ZHONG1";
+                else if (s == '拓') pinyin = "TUO1";
+                else if (s == '区') pinyin = "QU1";
+                else if (s == '广') pinyin = "GUANG1"; else if (s == '地') pinyin = "DI1"; else if (s == '系') pinyin = "XI1"; else if (s == '期') pinyin = "QI1"; else if (s == '其') pinyin = "QI1"; else if (s == '拆') pinyin = "CHAI1"; else if (s == '合') pinyin = "HE1";
+                else if (s == '单') pinyin = "DAN1"; else if (s == '综') pinyin = "ZONG1"; else if (s == '厂') pinyin = "CHANG1"; else if (s == '招') pinyin = "ZHAO1"; else if (s == '家') pinyin = "JIA1"; else if (s == '红') pinyin = "HONG1"; else if (s == '校') pinyin = "XIAO1"; else if (s == '种') pinyin = "ZHONG1"; else if (s == '殖') pinyin = "ZHI1"; else if (s == '提') pinyin = "TI1"; else
                 {
                     ChineseChar chineseChar = new ChineseChar(s);
                     pinyin = chineseChar.Pinyins[0];
