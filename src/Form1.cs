@@ -123,8 +123,8 @@ namespace pdmCHS2PinYin
              
                 foreach (XmlElement tableNode in list)
                 {
-                    string Name = tableNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
-                    if (Name.Equals("调查表")) continue;
+                    string tableName = tableNode.SelectSingleNode("./a:Name", nsmgr).InnerText;
+                    if (tableName.Equals("调查表")) continue;
                     String tableCode = tableNode.SelectSingleNode("./a:Code",nsmgr).InnerText ;
                     // Tables whose code starts with "sys_" keep their code and columns. The same test
                     // is used when the table config is written.
@@ -137,7 +137,7 @@ namespace pdmCHS2PinYin
                         // The prefix is put before the pinyin. The config export later strips exactly
                         // txtTBNamePrefix.Text.Length characters, so both steps must use the same
                         // prefix.
-                        tableNode.SelectSingleNode("./a:Code", nsmgr).InnerText = txtTBNamePrefix.Text + getPinYin(Name);
+                        tableNode.SelectSingleNode("./a:Code", nsmgr).InnerText = txtTBNamePrefix.Text + getPinYin(tableName);
                     }
                     XmlNodeList columnList = tableNode.SelectSingleNode(".//c:Columns", nsmgr).SelectNodes(".//o:Column", nsmgr);
                     foreach (XmlElement columnNode in columnList)
@@ -331,8 +331,8 @@ namespace pdmCHS2PinYin
                     // twice adds no duplicate.
                     if ("主键" == columnChName && "id" == columnCode) { 
                         if (null!=columnNode.SelectSingleNode("./a:Identity", nsmgr)) continue;
-                        XmlNode mendatoryNode = columnNode.SelectSingleNode("./a:Mandatory", nsmgr);
-                        if (mendatoryNode == null)
+                        XmlNode mandatoryNode = columnNode.SelectSingleNode("./a:Mandatory", nsmgr);
+                        if (mandatoryNode == null)
                         {
                             continue;
                         }
@@ -342,7 +342,7 @@ namespace pdmCHS2PinYin
                         identityNode.InnerText = "1";
                         // Identity is inserted just before Mandatory, and a column without
                         // Mandatory is left unchanged.
-                        mendatoryNode.ParentNode.InsertBefore(identityNode, mendatoryNode); 
+                        mandatoryNode.ParentNode.InsertBefore(identityNode, mandatoryNode); 
                     }
 
                 }
