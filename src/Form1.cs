@@ -369,7 +369,7 @@ namespace pdmCHS2PinYin
             nsmgr.AddNamespace("a", "attribute");
             nsmgr.AddNamespace("c", "collection");
             nsmgr.AddNamespace("o", "object");
-            XmlElement tableNode=   xmlDoc.SelectSingleNode("//c:Tables/o:Table/a:Code[text()='QiYeJiBXX']", nsmgr).ParentNode as XmlElement;
+            XmlNode tableNode=   xmlDoc.SelectSingleNode("//c:Tables/o:Table/a:Code[text()='QiYeJiBXX']", nsmgr).ParentNode;
             XmlNode columnsNode = tableNode.SelectSingleNode("./c:Columns", nsmgr);
             Int32 id = 1;
             foreach (String name in new String[] { "添加日期", "更新日期" })
